@@ -386,10 +386,9 @@ namespace UDPServer
 								}
 							}
 
-							SendCmd(qyCmd);
-
-
 							this.m_bWorking = false;
+
+							SendCmd(qyCmd);
 						}
 					}
 					catch (Exception e)
