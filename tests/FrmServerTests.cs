@@ -5,7 +5,6 @@ using System.Net;
 using System.Net.Sockets;
 using System.Text;
 using System.Threading;
-using System.Windows.Forms;
 using MRGDataInterface;
 using UDPServer;
 using Xunit;
@@ -96,16 +95,21 @@ namespace UDPServer.Tests
 		}
 
 		/// <summary>
+		/// 等到条件成立，最多5秒
+		/// </summary>
+		private static void WaitUntil(Func<bool> done)
+		{
+			for (int i = 0; i < 50 && !done(); i++)
+				Thread.Sleep(100);
+		}
+
+		/// <summary>
 		/// 查询状态，直到窗体的定时器给出该状态
 		/// </summary>
 		private static byte[] WaitState(byte state)
 		{
-			byte[] reply = Query(CmdStatus, 18);
-			for (int i = 0; i < 50 && reply[4] != state; i++)
-			{
-				Thread.Sleep(100);
-				reply = Query(CmdStatus, 18);
-			}
+			byte[] reply = null;
+			WaitUntil(() => (reply = Query(CmdStatus, 18))[4] == state);
 			return reply;
 		}
 
@@ -123,11 +127,7 @@ namespace UDPServer.Tests
 
 			Assert.Equal(new byte[] { 0x3C, 0x01, 0x01, 0x00, 0x3E }, Query(cmd, 5));
 			string strShown = "";
-			for (int i = 0; i < 50 && strShown != strPath; i++)
-			{
-				Thread.Sleep(100);
-				strShown = (string)m_fixture.Form.Invoke(new Func<string>(() => m_fixture.Form.Controls["lbFilePath"].Text));
-			}
+			WaitUntil(() => (strShown = (string)m_fixture.Form.Invoke(new Func<string>(() => m_fixture.Form.Controls["lbFilePath"].Text))) == strPath);
 			Assert.Equal(strPath, strShown);
 		}
 
@@ -201,8 +201,7 @@ namespace UDPServer.Tests
 				Assert.True(sw.Elapsed.TotalSeconds < 5);
 			}
 
-			for (int i = 0; i < 50 && form.IsConnected; i++)
-				Thread.Sleep(100);
+			WaitUntil(() => !form.IsConnected);
 			Assert.Equal(FrmServer.resultNoConnect, (int)form.Invoke(sendWait));
 		}
 	}
