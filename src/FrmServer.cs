@@ -237,13 +237,18 @@ namespace UDPServer
 					{
 						this.IsConnected = true;
 						m_bIsTcpConnected = true;
-						int i;
+						int i, iStart = 0;
 
-						while ((i = this.m_tcpStream.Read(bytes, 0, bytes.Length)) != 0)
+						while ((i = this.m_tcpStream.Read(bytes, iStart, bytes.Length - iStart)) != 0)
 						{
 							this.IsConnected = true;
 							m_bIsTcpConnected = true;
 
+							//不足3字节时留着，与下次读到的拼起来
+							i += iStart;
+							iStart = i < 3 ? i : 0;
+							if (iStart > 0)
+								continue;
 
 							byte[] revByte = bytes.Take(i).ToArray();
 
@@ -655,11 +660,11 @@ namespace UDPServer
 				this.printCtrl.SendRightButton(1);
 				this.strlog.Append("Mouse-右移\r\n");
 				break;
-			case "btYMovePositive":
+			case "btYMoveNegtive":
 				this.printCtrl.SendDownButton(1);
 				this.strlog.Append("Mouse-退料\r\n");
 				break;
-			case "btYMoveNegtive":
+			case "btYMovePositive":
 				this.printCtrl.SendUpButton(1);
 				this.strlog.Append("Mouse-进料\r\n");
 				break;
@@ -686,11 +691,11 @@ namespace UDPServer
 				break;
 			case "btYMovePositive":
 				this.printCtrl.SendUpButton(2);
-				this.strlog.Append("Mouse-退料停止\r\n");
+				this.strlog.Append("Mouse-进料停止\r\n");
 				break;
 			case "btYMoveNegtive":
 				this.printCtrl.SendDownButton(2);
-				this.strlog.Append("Mouse-进料停止\r\n");
+				this.strlog.Append("Mouse-退料停止\r\n");
 				break;
 			}
 

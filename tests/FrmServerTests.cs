@@ -3,8 +3,10 @@ using System.Diagnostics;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
 using System.Text;
 using System.Threading;
+using System.Windows.Forms;
 using MRGDataInterface;
 using UDPServer;
 using Xunit;
@@ -132,12 +134,14 @@ namespace UDPServer.Tests
 		}
 
 		[Fact]
-		public void ShortFrameEndsTheConnectionAndTheNextClientIsServed()
+		public void FrameSplitAcrossReadsIsAnswered()
 		{
 			using (TcpClient client = Connect())
-				Assert.Empty(Exchange(client, new byte[] { 0x3C, 0x01 }, 5));
-
-			Assert.Equal(18, Query(CmdStatus, 18).Length);
+			{
+				client.GetStream().Write(CmdStatus, 0, 2);
+				Thread.Sleep(300);
+				Assert.Equal(18, Exchange(client, CmdStatus.Skip(2).ToArray(), 18).Length);
+			}
 		}
 
 		[Fact]
@@ -156,6 +160,23 @@ namespace UDPServer.Tests
 			Query(CmdFeed, 5);
 			Query(CmdFeed, 5);
 			Assert.Equal(iCount + 2, BitConverter.ToInt32(Query(CmdStatus, 18), 13));
+		}
+
+		[Fact]
+		public void MoveButtonReleasesTheRYButtonItPressed()
+		{
+			using (UdpClient ry = new UdpClient(new IPEndPoint(IPAddress.Loopback, 10056)))
+			{
+				ry.Client.ReceiveTimeout = 5000;
+				IPEndPoint remote = new IPEndPoint(IPAddress.Any, 0);
+				Control bt = m_fixture.Form.Controls["btYMovePositive"];
+				MouseEventArgs e = new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0);
+				foreach (string strEvent in new[] { "OnMouseDown", "OnMouseUp" })
+					m_fixture.Form.Invoke(new Action(() => typeof(Control).GetMethod(strEvent, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(bt, new object[] { e })));
+
+				Assert.Equal("Up 1 进料", Encoding.UTF8.GetString(ry.Receive(ref remote)));
+				Assert.Equal("Up 2 进料", Encoding.UTF8.GetString(ry.Receive(ref remote)));
+			}
 		}
 
 		[Fact]
