@@ -8,7 +8,6 @@ using System.Collections.Generic;
 using MRGDataInterface;
 
 using System.IO;
-using System.Text;
 using System.Net;
 using System.Net.Sockets;
 
