@@ -130,9 +130,7 @@ namespace UDPServer
 
 		public static string GetLocalIP()
 		{
-			string strRet = "127.0.0.1";
-
-			return strRet;
+			return "127.0.0.1";
 		}
 
 		public static string GetLocalIP2()
@@ -169,8 +167,7 @@ namespace UDPServer
 			}
 			catch (Exception ex)
 			{
-				string strRet2 = ex.Message;
-				return strRet2;
+				return ex.Message;
 
 			}
 		}
@@ -223,13 +220,10 @@ namespace UDPServer
 				m_tcpServer.Start();
 			
 				byte[] bytes = new byte[512];
-				string data = null;
 
 				while (true)
 				{
 					TcpClient client = m_tcpServer.AcceptTcpClient();
-					
-					data = null;
 
 					m_tcpStream = client.GetStream();
 					try
@@ -331,7 +325,6 @@ namespace UDPServer
 							if (msg.Length > 40)
 								msg = msg.Substring(0, 40) + "...\r\n";
 							m_strBuilderTcp.Append(msg);
-							byte cmd = bytes[2];
 
 
 							//reply msg
@@ -362,11 +355,9 @@ namespace UDPServer
 								if (str.Length > 2) {
 									float.TryParse(str[2], out fy);
 								}
-								PointF findPosition = new PointF(fx, fy);
-								this.m_Position = findPosition;
+								this.m_Position = new PointF(fx, fy);
 
-							   int iCount = printCtrl.iFeedCount;
-							   qyCmd.AppendParam(GetByte(iFault, (byte)iMoState, fx, fy, iCount));
+								qyCmd.AppendParam(GetByte(iFault, (byte)iMoState, fx, fy, printCtrl.iFeedCount));
 							}
 							else
 							{
