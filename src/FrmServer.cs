@@ -188,7 +188,7 @@ namespace UDPServer
 			string strMsg = "";
 			if (IsHex)
 			{
-				cmdBytes.ToList().ForEach(x => { strMsg += ((int)x).ToString("X").PadLeft(2, '0') + " "; });
+				cmdBytes.ToList().ForEach(x => { strMsg += x.ToString("X").PadLeft(2, '0') + " "; });
 			
 			}
 			else
@@ -329,9 +329,9 @@ namespace UDPServer
 
 							//reply msg
 							m_iError = bytes[3];
-							this.m_iReturnValue = default(int);
+							this.m_iReturnValue = 0;
 							this.m_strReturnValue = "";
-							byte iFault = default(byte);
+							byte iFault = 0;
 							TYCardCmd qyCmd = new TYCardCmd(bytes[1], bytes[2]);
 
 							LastCmd = qyCmd;
@@ -416,9 +416,9 @@ namespace UDPServer
 		{
 			int iRet = 0;
 			iRet = iRet | b0;
-			iRet = iRet | ((int)b1) << 8;
-			iRet = iRet | ((int)b2) << 16;
-			iRet = iRet | ((int)b3) << 24;
+			iRet = iRet | b1 << 8;
+			iRet = iRet | b2 << 16;
+			iRet = iRet | b3 << 24;
 			return iRet;
 		}
 
