@@ -237,9 +237,9 @@ namespace UDPServer
 							this.IsConnected = true;
 							m_bIsTcpConnected = true;
 
-							//不足3字节时留着，与下次读到的拼起来
+							//不足一帧(不足3字节或未以'>'结尾)时留着，与下次读到的拼起来
 							i += iStart;
-							iStart = i < 3 ? i : 0;
+							iStart = i < 3 || bytes[i - 1] != 62 ? i : 0;
 							if (iStart > 0)
 								continue;
 

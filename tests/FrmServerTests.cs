@@ -138,9 +138,10 @@ namespace UDPServer.Tests
 		{
 			using (TcpClient client = Connect())
 			{
-				client.GetStream().Write(CmdStatus, 0, 2);
+				client.GetStream().Write(CmdStatus, 0, 3);
 				Thread.Sleep(300);
-				Assert.Equal(18, Exchange(client, CmdStatus.Skip(2).ToArray(), 18).Length);
+				Assert.Equal(18, Exchange(client, CmdStatus.Skip(3).ToArray(), 18).Length);
+				Assert.Equal(CmdStatus.Take(3), Exchange(client, CmdStatus, 18).Take(3));
 			}
 		}
 
